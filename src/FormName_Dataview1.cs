@@ -1,0 +1,96 @@
+// Main window: lists the records of the working copy under the configured columns
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace WF_TEST_DATAFORM1
+{
+    /// <summary>
+    /// Shows the working copy of the chosen CSV file in a list laid out by the config file; a
+    /// click on a column header sorts on that column, a second click reverses the order.
+    /// </summary>
+    public class FormName_Dataview1 : Form
+    {
+        private readonly ListView listView1;
+        private readonly bool[] columnIsNumeric;
+        private readonly string[] columnDecimals;
+        private string[] lines;
+        private int sortColumn = -1;
+        private SortOrder sortOrder = SortOrder.Ascending;
+
+        public FormName_Dataview1()
+        {
+            // Start-up sequence: welcome box, csv file, screen, layout and working copy
+            FileHandling.ReadConfigFile();
+
+            string[] columnNames = { Globals.COLUMN1_NAME, Globals.COLUMN2_NAME, Globals.COLUMN3_NAME, Globals.COLUMN4_NAME, Globals.COLUMN5_NAME, Globals.COLUMN6_NAME,
+                Globals.COLUMN7_NAME, Globals.COLUMN8_NAME, Globals.COLUMN9_NAME, Globals.COLUMN10_NAME, Globals.COLUMN11_NAME, Globals.COLUMN12_NAME };
+            string[] columnHeaders = { Globals.COLUMN1_HEADER, Globals.COLUMN2_HEADER, Globals.COLUMN3_HEADER, Globals.COLUMN4_HEADER, Globals.COLUMN5_HEADER, Globals.COLUMN6_HEADER,
+                Globals.COLUMN7_HEADER, Globals.COLUMN8_HEADER, Globals.COLUMN9_HEADER, Globals.COLUMN10_HEADER, Globals.COLUMN11_HEADER, Globals.COLUMN12_HEADER };
+            int[] columnSizes = { Globals.COLUMN1_SIZE, Globals.COLUMN2_SIZE, Globals.COLUMN3_SIZE, Globals.COLUMN4_SIZE, Globals.COLUMN5_SIZE, Globals.COLUMN6_SIZE,
+                Globals.COLUMN7_SIZE, Globals.COLUMN8_SIZE, Globals.COLUMN9_SIZE, Globals.COLUMN10_SIZE, Globals.COLUMN11_SIZE, Globals.COLUMN12_SIZE };
+            columnIsNumeric = new[] { Globals.COLUMN1_ISNUMERIC, Globals.COLUMN2_ISNUMERIC, Globals.COLUMN3_ISNUMERIC, Globals.COLUMN4_ISNUMERIC, Globals.COLUMN5_ISNUMERIC, Globals.COLUMN6_ISNUMERIC,
+                Globals.COLUMN7_ISNUMERIC, Globals.COLUMN8_ISNUMERIC, Globals.COLUMN9_ISNUMERIC, Globals.COLUMN10_ISNUMERIC, Globals.COLUMN11_ISNUMERIC, Globals.COLUMN12_ISNUMERIC };
+            columnDecimals = new[] { Globals.COLUMN1_DECIMALS, Globals.COLUMN2_DECIMALS, Globals.COLUMN3_DECIMALS, Globals.COLUMN4_DECIMALS, Globals.COLUMN5_DECIMALS, Globals.COLUMN6_DECIMALS,
+                Globals.COLUMN7_DECIMALS, Globals.COLUMN8_DECIMALS, Globals.COLUMN9_DECIMALS, Globals.COLUMN10_DECIMALS, Globals.COLUMN11_DECIMALS, Globals.COLUMN12_DECIMALS };
+
+            // Set up the form on the selected screen
+            this.Text = Globals.DATAFILE1;
+            this.StartPosition = FormStartPosition.Manual;
+            this.Bounds = Globals.SELECTEDSCREEN.WorkingArea;
+
+            // List with one column for each configured column, the key first
+            listView1 = new ListView
+            {
+                View = View.Details,
+                FullRowSelect = true,
+                GridLines = true,
+                Dock = DockStyle.Fill,
+            };
+            for (int i = 0; i < Globals.NBR_COLUMNS; i++)
+            {
+                listView1.Columns.Add(columnNames[i], columnHeaders[i], columnSizes[i],
+                    columnIsNumeric[i] ? HorizontalAlignment.Right : HorizontalAlignment.Left, -1);
+            }
+            listView1.ColumnClick += ListView1_ColumnClick;
+
+            // The first line is the csv header (key 1000); the records follow
+            lines = File.ReadAllLines(Globals.DATAFILE1_WORK);
+            for (int i = 1; i < lines.Length; i++)
+            {
+                listView1.Items.Add(CreateItem(lines[i].Split(',')));
+            }
+
+            // Add controls to the form
+            this.Controls.Add(listView1);
+        }
+
+        // One row: the key, then each column's value, numeric columns formatted
+        private ListViewItem CreateItem(string[] fields)
+        {
+            ListViewItem item = new ListViewItem(fields[0]);
+            for (int j = 1; j < Globals.NBR_COLUMNS; j++)
+            {
+                string value = j < fields.Length ? fields[j] : "";
+                if (columnIsNumeric[j])
+                    value = Utils.TransformNumField(value, columnDecimals[j]);
+                item.SubItems.Add(value);
+            }
+            return item;
+        }
+
+        // Sort on the clicked column: ascending first, a second click on the same column reverses
+        private void ListView1_ColumnClick(object sender, ColumnClickEventArgs e)
+        {
+            if (e.Column == sortColumn)
+            {
+                sortOrder = (sortOrder == SortOrder.Ascending ? SortOrder.Descending : SortOrder.Ascending);
+            }
+            else
+            {
+                sortColumn = e.Column;
+                sortOrder = SortOrder.Ascending;
+            }
+            listView1.ListViewItemSorter = new ListViewItemComparer(sortColumn, sortOrder);
+        }
+    }
+}
