@@ -35,6 +35,26 @@ namespace WF_TEST_DATAFORM1.Tests
         }
 
         [Fact]
+        public void EditedLinesAreSavedToWorkingCopyAndCsvWithoutKeys()
+        {
+            Globals.DATAFILE1 = Path.GetTempFileName();
+            Globals.DATAFILE1_WORK = Path.GetTempFileName();
+            File.WriteAllText(Globals.DATAFILE1, "naam,prijs\nAppel,1\n\nBanaan,2\nCitroen,3\nDadel,4\n");
+            FileHandling.CopyDatafileToTemp(Globals.DATAFILE1, Globals.DATAFILE1_WORK);
+            string[] lines = File.ReadAllLines(Globals.DATAFILE1_WORK);
+            Assert.Equal("1002,Banaan,2", lines[2]);
+
+            lines[1] = "1001,Appel,1.50";
+            lines[2] = null;
+            lines[3] = "";
+            lines = lines.Append("1005,Eik,5").ToArray();
+            FileHandling.UpdateDatafile(lines);
+
+            Assert.Equal(new[] { "naam,prijs", "Appel,1.50", "Dadel,4", "Eik,5" }, File.ReadAllLines(Globals.DATAFILE1));
+            Assert.Equal(new[] { "1000,naam,prijs", "1001,Appel,1.50", "1004,Dadel,4", "1005,Eik,5" }, File.ReadAllLines(Globals.DATAFILE1_WORK));
+        }
+
+        [Fact]
         public void ComparerSortsRowsOnSubItemBothWays()
         {
             ListViewItem[] rows = {
