@@ -13,13 +13,13 @@ namespace WF_TEST_DATAFORM1
         {
             bool minus = input.StartsWith("-");
             string numberAsText = Regex.Replace(input, @"[^0-9.,]", "");
-            // Dots become commas before parsing, so the parse depends on the current culture using
-            // a comma as decimal separator. For example, "1.5" becomes "1,5".
+            // Dots become commas before parsing, which reads the comma as decimal separator (Dutch),
+            // whatever the machine's culture. For example, "1.5" becomes "1,5".
             numberAsText = numberAsText.Replace(".", ",");
             // An input with no digits counts as zero.
             if (numberAsText == "")
                 numberAsText = "0";
-            double number = Convert.ToDouble(numberAsText);
+            double number = Convert.ToDouble(numberAsText, new System.Globalization.CultureInfo("nl-NL"));
             string f = number.ToString(format).Replace(",", ".");
             if (minus) f = "-" + f;
             return f;
