@@ -96,7 +96,7 @@ namespace WF_TEST_DATAFORM1   // file handling
             factor = (factor > 1 ? 1 : factor);
 
             // projectConfigFile named like projectCsvFile with ".config.txt" ; if not exist create a temp config file from the csv header
-            projectConfigFile = projectCsvFile.Replace(".csv", ".config.txt");
+            projectConfigFile = Path.ChangeExtension(projectCsvFile, ".config.txt");
             if (!File.Exists(projectConfigFile))
             {
                 // The generated file gets a KEY column, so its column count includes the key.
