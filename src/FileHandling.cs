@@ -295,6 +295,7 @@ namespace WF_TEST_DATAFORM1   // file handling
                     Globals.COLUMN12_DECIMALS = Globals.COLUMN12_TYPE.Replace("N", "F");
                 }
             }
+            sr.Close();
 
             // test for certain used file names ...
             if (Globals.DATAFILE1.ToUpper().EndsWith("BOEKEN.CSV") || Globals.DATAFILE1.ToUpper().EndsWith("WIJN_CUSTOMIZED.CSV"))
