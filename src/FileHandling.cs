@@ -162,11 +162,11 @@ namespace WF_TEST_DATAFORM1   // file handling
             // Column 1 is never checked for the "N" type, so it always keeps its default numeric
             // settings.
             Globals.COLUMN1_SIZE = Convert.ToInt32(Convert.ToInt32(sr.ReadLine())*factor);
-            Globals.MAX_COLUMN_WIDTH = Globals.COLUMN1_SIZE;
+            Globals.SUM_OF_COLUMN_SIZES = Globals.COLUMN1_SIZE;
             Globals.COLUMN2_HEADER = sr.ReadLine();
             Globals.COLUMN2_TYPE = sr.ReadLine();
             Globals.COLUMN2_SIZE = Convert.ToInt32(Convert.ToInt32(sr.ReadLine()) * factor);
-            Globals.MAX_COLUMN_WIDTH += Globals.COLUMN2_SIZE;
+            Globals.SUM_OF_COLUMN_SIZES += Globals.COLUMN2_SIZE;
             // A type starting with "N" marks the column numeric, and the rest of the type gives
             // the decimals: "N2" becomes format "F2".
             if (Globals.COLUMN2_TYPE.StartsWith("N"))
@@ -177,7 +177,7 @@ namespace WF_TEST_DATAFORM1   // file handling
             Globals.COLUMN3_HEADER = sr.ReadLine();
             Globals.COLUMN3_TYPE = sr.ReadLine();
             Globals.COLUMN3_SIZE = Convert.ToInt32(Convert.ToInt32(sr.ReadLine()) * factor);
-            Globals.MAX_COLUMN_WIDTH += Globals.COLUMN3_SIZE;
+            Globals.SUM_OF_COLUMN_SIZES += Globals.COLUMN3_SIZE;
             if (Globals.COLUMN3_TYPE.StartsWith("N"))
             {
                 Globals.COLUMN3_ISNUMERIC = true;
@@ -191,7 +191,7 @@ namespace WF_TEST_DATAFORM1   // file handling
                 Globals.COLUMN4_HEADER = sr.ReadLine();
                 Globals.COLUMN4_TYPE = sr.ReadLine();
                 Globals.COLUMN4_SIZE = Convert.ToInt32(Convert.ToInt32(sr.ReadLine()) * factor);
-                Globals.MAX_COLUMN_WIDTH += Globals.COLUMN4_SIZE;
+                Globals.SUM_OF_COLUMN_SIZES += Globals.COLUMN4_SIZE;
                 if (Globals.COLUMN4_TYPE.StartsWith("N"))
                 {
                     Globals.COLUMN4_ISNUMERIC = true;
@@ -203,7 +203,7 @@ namespace WF_TEST_DATAFORM1   // file handling
                 Globals.COLUMN5_HEADER = sr.ReadLine();
                 Globals.COLUMN5_TYPE = sr.ReadLine();
                 Globals.COLUMN5_SIZE = Convert.ToInt32(Convert.ToInt32(sr.ReadLine()) * factor);
-                Globals.MAX_COLUMN_WIDTH += Globals.COLUMN5_SIZE;
+                Globals.SUM_OF_COLUMN_SIZES += Globals.COLUMN5_SIZE;
                 if (Globals.COLUMN5_TYPE.StartsWith("N"))
                 {
                     Globals.COLUMN5_ISNUMERIC = true;
@@ -215,7 +215,7 @@ namespace WF_TEST_DATAFORM1   // file handling
                 Globals.COLUMN6_HEADER = sr.ReadLine();
                 Globals.COLUMN6_TYPE = sr.ReadLine();
                 Globals.COLUMN6_SIZE = Convert.ToInt32(Convert.ToInt32(sr.ReadLine()) * factor);
-                Globals.MAX_COLUMN_WIDTH += Globals.COLUMN6_SIZE;
+                Globals.SUM_OF_COLUMN_SIZES += Globals.COLUMN6_SIZE;
                 if (Globals.COLUMN6_TYPE.StartsWith("N"))
                 {
                     Globals.COLUMN6_ISNUMERIC = true;
@@ -228,7 +228,7 @@ namespace WF_TEST_DATAFORM1   // file handling
                 Globals.COLUMN7_HEADER = sr.ReadLine();
                 Globals.COLUMN7_TYPE = sr.ReadLine();
                 Globals.COLUMN7_SIZE = Convert.ToInt32(Convert.ToInt32(sr.ReadLine()) * factor);
-                Globals.MAX_COLUMN_WIDTH += Globals.COLUMN7_SIZE;
+                Globals.SUM_OF_COLUMN_SIZES += Globals.COLUMN7_SIZE;
                 if (Globals.COLUMN7_TYPE.StartsWith("N"))
                 {
                     Globals.COLUMN7_ISNUMERIC = true;
@@ -240,7 +240,7 @@ namespace WF_TEST_DATAFORM1   // file handling
                 Globals.COLUMN8_HEADER = sr.ReadLine();
                 Globals.COLUMN8_TYPE = sr.ReadLine();
                 Globals.COLUMN8_SIZE = Convert.ToInt32(Convert.ToInt32(sr.ReadLine()) * factor);
-                Globals.MAX_COLUMN_WIDTH += Globals.COLUMN8_SIZE;
+                Globals.SUM_OF_COLUMN_SIZES += Globals.COLUMN8_SIZE;
                 if (Globals.COLUMN8_TYPE.StartsWith("N"))
                 {
                     Globals.COLUMN8_ISNUMERIC = true;
@@ -252,7 +252,7 @@ namespace WF_TEST_DATAFORM1   // file handling
                 Globals.COLUMN9_HEADER = sr.ReadLine();
                 Globals.COLUMN9_TYPE = sr.ReadLine();
                 Globals.COLUMN9_SIZE = Convert.ToInt32(Convert.ToInt32(sr.ReadLine()) * factor);
-                Globals.MAX_COLUMN_WIDTH += Globals.COLUMN9_SIZE;
+                Globals.SUM_OF_COLUMN_SIZES += Globals.COLUMN9_SIZE;
                 if (Globals.COLUMN9_TYPE.StartsWith("N"))
                 {
                     Globals.COLUMN9_ISNUMERIC = true;
@@ -264,7 +264,7 @@ namespace WF_TEST_DATAFORM1   // file handling
                 Globals.COLUMN10_HEADER = sr.ReadLine();
                 Globals.COLUMN10_TYPE = sr.ReadLine();
                 Globals.COLUMN10_SIZE = Convert.ToInt32(Convert.ToInt32(sr.ReadLine()) * factor);
-                Globals.MAX_COLUMN_WIDTH += Globals.COLUMN10_SIZE;
+                Globals.SUM_OF_COLUMN_SIZES += Globals.COLUMN10_SIZE;
                 if (Globals.COLUMN10_TYPE.StartsWith("N"))
                 {
                     Globals.COLUMN10_ISNUMERIC = true;
@@ -276,7 +276,7 @@ namespace WF_TEST_DATAFORM1   // file handling
                 Globals.COLUMN11_HEADER = sr.ReadLine();
                 Globals.COLUMN11_TYPE = sr.ReadLine();
                 Globals.COLUMN11_SIZE = Convert.ToInt32(Convert.ToInt32(sr.ReadLine()) * factor);
-                Globals.MAX_COLUMN_WIDTH += Globals.COLUMN11_SIZE;
+                Globals.SUM_OF_COLUMN_SIZES += Globals.COLUMN11_SIZE;
                 if (Globals.COLUMN11_TYPE.StartsWith("N"))
                 {
                     Globals.COLUMN11_ISNUMERIC = true;
@@ -288,7 +288,7 @@ namespace WF_TEST_DATAFORM1   // file handling
                 Globals.COLUMN12_HEADER = sr.ReadLine();
                 Globals.COLUMN12_TYPE = sr.ReadLine();
                 Globals.COLUMN12_SIZE = Convert.ToInt32(Convert.ToInt32(sr.ReadLine()) * factor);
-                Globals.MAX_COLUMN_WIDTH += Globals.COLUMN12_SIZE;
+                Globals.SUM_OF_COLUMN_SIZES += Globals.COLUMN12_SIZE;
                 if (Globals.COLUMN12_TYPE.StartsWith("N"))
                 {
                     Globals.COLUMN12_ISNUMERIC = true;

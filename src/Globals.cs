@@ -22,10 +22,9 @@ namespace WF_TEST_DATAFORM1
         /// </summary>
         public static int NBR_COMMENTLINES_IN_CONFIGFILE = 0;
         /// <summary>
-        /// Sum of the column sizes read from the config file; despite the name it is a total, not a
-        /// maximum.
+        /// Sum of the column sizes read from the config file.
         /// </summary>
-        public static int MAX_COLUMN_WIDTH = 0;
+        public static int SUM_OF_COLUMN_SIZES = 0;
         public static int TOTAL_COLUMN_SIZE = 0;
         /// <summary>
         /// Per-user folder that holds the working copy, the generated config file and the daily log
