@@ -449,7 +449,7 @@ namespace WF_TEST_DATAFORM1   // file handling
 
             int defaultColumnSize = 0;
 
-            int TOTAL_COLUMN_SIZE = 0;
+            int totalColumnSize = 0;
             int nbrFields = 0;
             using (StreamReader sr = new StreamReader(Globals.DATAFILE1))
             {
@@ -463,19 +463,19 @@ namespace WF_TEST_DATAFORM1   // file handling
                     double d = (availableWidth - 80) / nbrFields; // 80 for the key column, which is always the first field
                     defaultColumnSize = Convert.ToInt32(d) - 3;
 
-                    TOTAL_COLUMN_SIZE += defaultColumnSize;
+                    totalColumnSize += defaultColumnSize;
                     break;  // only first line needed
                 }
             }
 
             // VARIABLES INITIALIZATION
-            string COLUMN_SIZE = defaultColumnSize.ToString();
+            string columnSize = defaultColumnSize.ToString();
             Utils.Log($"CreateTempConfigFile() defaultColumnSize: {defaultColumnSize}");
 
             // This overwrites the earlier sum; with the numbers above, 4 × 419 + 70 = 1746. The
             // value is only logged here.
-            TOTAL_COLUMN_SIZE = (nbrFields * defaultColumnSize) + 70;  // 70 for ONLY the KEY column (70), which is always the first field
-            Utils.Log($"CreateTempConfigFile() actualTotalColumnSize: {TOTAL_COLUMN_SIZE}");
+            totalColumnSize = (nbrFields * defaultColumnSize) + 70;  // 70 for ONLY the KEY column (70), which is always the first field
+            Utils.Log($"CreateTempConfigFile() actualTotalColumnSize: {totalColumnSize}");
 
 
             // CREATE LIST OF STRINGS CONTAINING THE DEFAULT CONFIG FILE LINES
@@ -504,7 +504,7 @@ namespace WF_TEST_DATAFORM1   // file handling
                         // it into two columns.
                         csvDbList.Add(field.ToUpper());
                         csvDbList.Add("L");
-                        csvDbList.Add(COLUMN_SIZE);
+                        csvDbList.Add(columnSize);
                     }
                     break;
                 }
