@@ -89,7 +89,7 @@ namespace WF_TEST_DATAFORM1   // file handling
             Globals.SCREENWIDTH = Globals.SELECTEDSCREEN.Bounds.Width;
 
             // CALCULATE FORMAT SIZE FACTOR WITH RESPECT TO USED SCREEN
-            double factor = Convert.ToDouble(2560)/ Convert.ToDouble(Globals.SCREENWIDTH);
+            double factor = 2560.0 / Globals.SCREENWIDTH;
             // Limits the factor to 1 so layouts are only scaled down. For example, a 3840-pixel
             // screen gives 2560/3840 ≈ 0.67, and a 1920-pixel screen gives 1.33, which is capped
             // to 1.
@@ -131,9 +131,7 @@ namespace WF_TEST_DATAFORM1   // file handling
 
             // READ FROM CONFIG FILE
 
-            StreamReader sr;
-
-            sr = new StreamReader(projectConfigFile);
+            StreamReader sr = new StreamReader(projectConfigFile);
 
             // Skip the comment lines at the top of the config file
             for (int i = 0; i < Globals.NBR_COMMENTLINES_IN_CONFIGFILE; i++)
@@ -321,8 +319,7 @@ namespace WF_TEST_DATAFORM1   // file handling
             // when only one screen, skip dialog
             if (Screen.AllScreens.Count() == 1)
             {
-                selectedScreen = Screen.AllScreens[0];
-                return selectedScreen;
+                return Screen.AllScreens[0];
             }
 
             // Create a new form
@@ -460,8 +457,7 @@ namespace WF_TEST_DATAFORM1   // file handling
                     nbrFields = currentLine.Split(',').Length;
                     // Continuing that example with 4 fields: (1770 - 80) / 4 = 422.5, which
                     // converts to 422, minus 3 gives 419 per column.
-                    double d = (availableWidth - 80) / nbrFields; // 80 for the key column, which is always the first field
-                    defaultColumnSize = Convert.ToInt32(d) - 3;
+                    defaultColumnSize = Convert.ToInt32((availableWidth - 80) / nbrFields) - 3; // 80 for the key column, which is always the first field
 
                     totalColumnSize += defaultColumnSize;
                     break;  // only first line needed
@@ -568,8 +564,7 @@ namespace WF_TEST_DATAFORM1   // file handling
                     string? line;
                     while ((line = reader.ReadLine()) != null)
                     {
-                        String line2 = line.Substring(line.IndexOf(",") + 1);
-                        writer.WriteLine(line2);
+                        writer.WriteLine(line.Substring(line.IndexOf(",") + 1));
                     }
 
                 }
